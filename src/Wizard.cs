@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves and dies through Enemy.Update.
+/// </summary>
+public class Wizard : Enemy {
+	
+	// Update is called once per frame
+	protected override void Update () {
+		base.Update();
+	}
+}
