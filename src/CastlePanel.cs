@@ -48,7 +48,7 @@ public class CastlePanel : MonoBehaviour {
 			Lock.SetActive(false);
 		}
 		Debug.Log("HelathLevel"+PlayerPrefs.GetInt("CastleHealth"));
-		HealthLevel = PlayerPrefs.GetInt("CastleHealth"+CastleNum.ToString());
+		HealthLevel = PlayerPrefs.GetInt("CastleHealth"+CastleNum.ToString(), 1);
 		// Shows level over cost count plus one, e.g. "2/6" with five costs.
 		HealthText.text = (HealthLevel.ToString())+"/"+(HealthCost.Length + 1).ToString();
 	}

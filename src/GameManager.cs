@@ -70,11 +70,11 @@ public class GameManager : MonoBehaviour {
 		ActivateCastle();
 
 		selectedWeapon = PlayerPrefs.GetInt ("SelectedWeapon");
-		ManaLevel = PlayerPrefs.GetInt ("ManaLevel1");
+		ManaLevel = PlayerPrefs.GetInt ("ManaLevel1", 1);
 		Debug.Log("Mana Level"+ManaLevel);
-		// Missing ManaLevel1 reads as 0, the first entry. MaxMana equals starting mana, so a level
-		// begins full.
-		ManaAmount = ManaVaules [ManaLevel];
+		// Mana level L starts with ManaVaules[L-1]; missing ManaLevel1 is level 1. MaxMana equals
+		// starting mana, so a level begins full.
+		ManaAmount = ManaVaules [ManaLevel-1];
 		// Set in Awake so other scripts can use it from their Start.
 		instance = this;
 		MaxMana = ManaAmount;
@@ -312,6 +312,8 @@ public class GameManager : MonoBehaviour {
 	public void LevelComplete(){
 		
 		LCPnael.SetActive(true);
+		// Opens the next level, never lowering what is open.
+		PlayerPrefs.SetInt("LevelsUnlocked", Mathf.Max(PlayerPrefs.GetInt("LevelsUnlocked", 1), CurrentLevel + 1));
 	}
 
 

@@ -16,9 +16,9 @@ public class LevelButton : MonoBehaviour {
 		Lock = Selection.LockSprite;
 		LevelText = transform.GetComponentInChildren<Text>();
 		LevelText.text = LevelNum.ToString();
-		// Levels 1 to LevelsUnlocked are playable. A missing key reads as 0, so every level stays
-		// locked.
-		if (LevelNum <= PlayerPrefs.GetInt("LevelsUnlocked"))
+		// Levels 1 to LevelsUnlocked are playable. A missing key reads as 1, so a fresh save has
+		// level 1 open.
+		if (LevelNum <= PlayerPrefs.GetInt("LevelsUnlocked", 1))
 		{
 			Locked = false;
 		}

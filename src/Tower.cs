@@ -27,11 +27,12 @@ public class Tower : MonoBehaviour
 	void Start ()
 	{
 	
-		// Saved levels are 1-based and index the value arrays with level-1, so a weapon never
-		// saved reads 0 here and the first shot indexes -1.
-		attackLevel = PlayerPrefs.GetInt ("WeaponAttack" + WeaponNo.ToString ());
-		damageLevel = PlayerPrefs.GetInt ("WeaponDamage" + WeaponNo.ToString ());
-		specialLevel = PlayerPrefs.GetInt ("WeaponSpecial" + WeaponNo.ToString ());
+		// Saved levels are 1-based and index the value arrays with level-1; a weapon never
+		// saved is level 1.
+		attackLevel = PlayerPrefs.GetInt ("WeaponAttack" + WeaponNo.ToString (), 1);
+		damageLevel = PlayerPrefs.GetInt ("WeaponDamage" + WeaponNo.ToString (), 1);
+		specialLevel = PlayerPrefs.GetInt ("WeaponSpecial" + WeaponNo.ToString (), 1);
+		FireRate = fireRatesValues [attackLevel-1];
 		SpawnPos = transform.FindChild ("BolletOrigin").transform;
 	}
 	

@@ -61,6 +61,7 @@ public class WaveManager : MonoBehaviour
     public void StartWaves()
     {
 
+        CurrentLevel = WaveInfo.instance.Level;
         TotalWaves = WaveInfo.instance.TotalWaves;
         EnemyCounts = WaveInfo.instance.EnemyCount;
         PreferedEnemy = WaveInfo.instance.preferedEnemy;
@@ -245,7 +246,7 @@ public class WaveManager : MonoBehaviour
             StartCoroutine(SpawnEnemy());
         }else
         {
-            GameManager.instance.gameState = GameState.Completed;
+            GameManager.instance.gameState = GameState.Complete;
             GameManager.instance.LevelComplete();
         }
     }

@@ -116,9 +116,9 @@ public class WeaponPannel : MonoBehaviour
         if (!Locked) { 
             Lock.SetActive(false);
         }
-        DamageLevel = PlayerPrefs.GetInt("WeaponDamage" + WeaponNum);
-        AttackLevel = PlayerPrefs.GetInt("WeaponAttack" + WeaponNum);
-        SpecialLevel = PlayerPrefs.GetInt("WeaponSpecial" + WeaponNum);
+        DamageLevel = PlayerPrefs.GetInt("WeaponDamage" + WeaponNum, 1);
+        AttackLevel = PlayerPrefs.GetInt("WeaponAttack" + WeaponNum, 1);
+        SpecialLevel = PlayerPrefs.GetInt("WeaponSpecial" + WeaponNum, 1);
 
         // Shows one more than the number of costs as the maximum, so five costs read as "/6".
         DamageLevelText.text = DamageLevel.ToString() + "/" + (DamageCosts.Length + 1).ToString();

@@ -71,11 +71,12 @@ public class WeaponSelection : MonoBehaviour
         }
         else
         {
-            // Saves the spells in the order they were selected. The weapon and castle are kept
-            // only in the static fields.
+            // Saves the spells in the order they were selected, then the weapon and castle.
             PlayerPrefs.SetInt("Spell1", (int)SelectedSpells[0].GetComponent<SelectableSpell>().Type);
             PlayerPrefs.SetInt("Spell2", (int)SelectedSpells[1].GetComponent<SelectableSpell>().Type);
             PlayerPrefs.SetInt("Spell3", (int)SelectedSpells[2].GetComponent<SelectableSpell>().Type);
+            PlayerPrefs.SetInt("SelectedWeapon", SelectedWeapon);
+            PlayerPrefs.SetInt("SelectedCastle", SelectedCastle);
             Loading.LevelToGo = "Theme1";
             Application.LoadLevel("Loading");
         }

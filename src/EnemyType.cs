@@ -1,0 +1,13 @@
+
+/// <summary>
+/// One value per monster class.
+/// </summary>
+public enum EnemyType {
+	Orc,
+	Crawler,
+	Wizard,
+	OrgeHitter,
+	Griffon,
+	Dragon,
+	Curer
+}
