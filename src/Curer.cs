@@ -82,7 +82,7 @@ public class Curer : Enemy {
 				// A pick at its own exact position counts as itself, so another pick is made.
 				if(Patient.transform.position == this.transform.position){
 					FindPatient();
-					return onMission = false;
+					return onMission;
 				}
 				Enemy CheckHealth = Patient.GetComponent<Enemy>();
 				if(CheckHealth){

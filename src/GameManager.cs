@@ -301,9 +301,10 @@ public class GameManager : MonoBehaviour {
 				SpellsQ[i].ring.fillAmount = 0;
 				SpellsQ[i].isFilled =false;
 				SpellsQ[i].startFilling();
-				SpellButtons[i].SendMessage("startFilling");
+				SpellsQ[i].SendMessage("startFilling");
 				SpellsQ.Remove(SpellsQ[i]);
 				SpellsQ.Add(SelectedSpell);
+				break;
 			}
 		}
 		

@@ -45,9 +45,9 @@ public class Tower : MonoBehaviour
 	public void startShooting ()
 	{
 		// Shooting stays true until the coroutine loop exits, so calling this again while one is
-		// running does not start a second coroutine.
+		// running keeps that loop going and does not start a second coroutine.
+		isActive = true;
 		if (!Shooting) {
-			isActive = true;
 			StartCoroutine (Shoot ());
 		}
 	}

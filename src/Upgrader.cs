@@ -258,13 +258,10 @@ public class Upgrader : MonoBehaviour
 		// setting.
 		if (currency == Currency.Gems) {
 
-			// In the gem path the purchase sound plays before the balance check, so it also plays
-			// when the player cannot pay.
-			if (AudioManager.instance) {
-				AudioManager.instance.PlaySound (8, 4);
-			}
-
 			if (Price <= AvailGems) {
+					if (AudioManager.instance) {
+						AudioManager.instance.PlaySound (8, 4);
+					}
 					PlayerPrefs.SetInt ("WeaponSpecial" + Weapon.WeaponNum.ToString (), NextValue);
 					PlayerPrefs.SetInt ("TotalGems", AvailGems - Price);
 					CurValue++;

@@ -61,7 +61,7 @@ public class WaveInfo : MonoBehaviour
                 break;
             case 2:
                 EnemiesUnlocked = 1;
-                TotalWaves = 4;
+                TotalWaves = 3;
                 EnemyCount = new int[] { 6, 2, 5 };
                 // Codes above 10 mean a combined enemy picked at random; 11 gives Random.Range(0,
                 // 1), so always type 0 from the combined prefabs.

@@ -79,8 +79,8 @@ public class WaveManager : MonoBehaviour
         // Rewrites the label text every frame, even when the values have not changed.
         Wave.text = "Wave :"+curWave.ToString()+"/"+TotalWaves.ToString();
         // Started becomes true only when the first enemy spawns, so the empty-scene check cannot
-        // end a wave before anything has been spawned.
-        if ( !isSpawning && Started)
+        // end a wave before anything has been spawned; once the level is complete it ends no more.
+        if ( !isSpawning && Started && GameManager.instance.gameState != GameState.Complete)
         {
             curEnemies = GameObject.FindGameObjectsWithTag("Enemy");
             if (curEnemies.Length <= 0)
@@ -95,7 +95,8 @@ public class WaveManager : MonoBehaviour
     IEnumerator SpawnEnemy()
     {
         bool curerAvial = false;
-        // While paused, the coroutine retries once a second and does not spawn anything.
+        // While paused, the coroutine retries once a second and does not spawn anything; the wave
+        // counts as spawning meanwhile.
         if (GameManager.instance.gameState != GameState.Paused)
         {
             int CCount = curerCount[curWave-1];
@@ -216,10 +217,11 @@ public class WaveManager : MonoBehaviour
                     curerAvial = false; 
                 }
                 // A one-enemy wave advances straight away and does not wait for the scene to
-                // empty.
+                // empty; the next wave's coroutine takes over the spawning.
                 if (maxEnemies == 1)
                 {
                     IncreaseWave();
+                    yield break;
                 }
 
             }
@@ -227,6 +229,7 @@ public class WaveManager : MonoBehaviour
         }
         else
         {
+            isSpawning = true;
             yield return new WaitForSeconds(1);
             StartCoroutine(SpawnEnemy());
         }

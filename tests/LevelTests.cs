@@ -54,6 +54,28 @@ public class LevelTests {
 	}
 
 	[Fact]
+	public void EachWaveStartsOnceAfterAOneMonsterWaveOrAFieldClearedWhilePaused () {
+		Level(2);
+		Play.Find<WaveInfo>().EnemyCount[0] = 1;
+		Assert.Equal(new[] { "Orc(Clone)", "OrcPack(Clone)", "OrcPack(Clone)" }.Concat(Enumerable.Repeat("Orc(Clone)", 5)), Spawned(60));
+		Assert.True(Play.Shown("LevelCompletePanel"));
+
+		Level(1);
+		Play.Do("click CloseHelp", "wait 7.1");
+		foreach (Enemy enemy in Play.All<Enemy>()) {
+			enemy.Health = 0;
+		}
+		while (Play.All<Enemy>().Length > 0) {
+			Play.Do("wait 0.02");
+		}
+		Play.Do("click Pause", "wait 1");
+		Assert.Equal("Wave :2/3", Play.Text("WaveLabel"));
+		Assert.False(Play.Shown("LevelCompletePanel"));
+		Play.Do("click Resume", "wait 6.1");
+		Assert.Single(Play.All<Enemy>());
+	}
+
+	[Fact]
 	public void MixedCodesPickCombinedMonstersAndHealersTakeTheirSlots () {
 		Level(14);
 		List<string> spawned = Spawned(40);
@@ -235,6 +257,7 @@ public class LevelTests {
 	public void CompletingLevelTwoOpensLevelThreeAndNeverLowersWhatIsOpen (int unlocked, int expected) {
 		Level(2, ("LevelsUnlocked", unlocked));
 		Spawned(90);
+		Assert.Equal("Wave :3/3", Play.Text("WaveLabel"));
 		Assert.True(Play.Shown("LevelCompletePanel"));
 		Assert.Equal(expected, PlayerPrefs.GetInt("LevelsUnlocked"));
 	}
