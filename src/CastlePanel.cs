@@ -37,9 +37,9 @@ public class CastlePanel : MonoBehaviour {
 		if(!Locked){
 			UpDateAllSpecs();
 			HealthUpgrade.SetActive(true);
-			Upgrader DMGUp = HealthUpgrade.GetComponent<Upgrader>();
-			DMGUp.Castle = this;
-			DMGUp.UpdateValues();
+			Upgrader HealthUp = HealthUpgrade.GetComponent<Upgrader>();
+			HealthUp.Castle = this;
+			HealthUp.UpdateValues();
 		}
 	}
 

@@ -94,12 +94,12 @@ public class WaveManager : MonoBehaviour
 
     IEnumerator SpawnEnemy()
     {
-        bool curerAvial = false;
+        bool curerAvail = false;
         // While paused, the coroutine retries once a second and does not spawn anything; the wave
         // counts as spawning meanwhile.
         if (GameManager.instance.gameState != GameState.Paused)
         {
-            int CCount = curerCount[curWave-1];
+            int curersLeft = curerCount[curWave-1];
 
             isSpawning = true;
    
@@ -186,27 +186,27 @@ public class WaveManager : MonoBehaviour
                 }
                 // The first enemy of a wave is never a healer. The last entry of enemyPrefab is
                 // treated as the healer.
-                if( CCount > 0 && i != 0)
+                if( curersLeft > 0 && i != 0)
                 {
                     if (curerCount[curWave - 1] == 1)
                     {
                         if (i == maxEnemies/2)
                         {
                             enemy = enemyPrefab.Length - 1;
-                            CCount--;
-                            curerAvial = true;
+                            curersLeft--;
+                            curerAvail = true;
                         }
                     }
                     else if (((i + 1) % ((maxEnemies + 1) / curerCount[curWave-1])) == 0)
                     {
                         enemy = enemyPrefab.Length - 1;
-                        CCount--;
-                        curerAvial = true;
+                        curersLeft--;
+                        curerAvail = true;
                     }
                 }
                 // A healer slot always uses enemyPrefab, even in a combined wave. The flag is
                 // cleared only in the else branch.
-                if (Combi && !curerAvial)
+                if (Combi && !curerAvail)
                 {
                     Instantiate(CombiEnemyPrefab[enemy], SpawnPoints[Spawnindex].position, Quaternion.identity);
                     Combi = false;
@@ -214,7 +214,7 @@ public class WaveManager : MonoBehaviour
                 else
                 {
                     Instantiate(enemyPrefab[enemy], SpawnPoints[Spawnindex].position, Quaternion.identity);
-                    curerAvial = false; 
+                    curerAvail = false; 
                 }
                 // A one-enemy wave advances straight away and does not wait for the scene to
                 // empty; the next wave's coroutine takes over the spawning.

@@ -88,18 +88,18 @@ public class WeaponPannel : MonoBehaviour
     public void SetAttackValues()
     {
         Debug.Log("SetAttackValues");
-        Upgrader damageUpgrade = AttackUpgrade.GetComponent<Upgrader>();
-        damageUpgrade.Weapon = this;
-        damageUpgrade.UpdateValues();
+        Upgrader attackUpgrade = AttackUpgrade.GetComponent<Upgrader>();
+        attackUpgrade.Weapon = this;
+        attackUpgrade.UpdateValues();
 
 
     }
     public void SetSpecialValues()
     {
         Debug.Log("SetSpecialValues");
-        Upgrader damageUpgrade = SpeciaUpgrade.GetComponent<Upgrader>();
-        damageUpgrade.Weapon = this;
-        damageUpgrade.UpdateValues();
+        Upgrader specialUpgrade = SpeciaUpgrade.GetComponent<Upgrader>();
+        specialUpgrade.Weapon = this;
+        specialUpgrade.UpdateValues();
 
     }
     public void HideAllUpgrades()

@@ -9,7 +9,7 @@ public class type3Script : MonoBehaviour {
 	public GameObject type3Spark2;
 	public GameObject MGIcon;
 
-	private float sparkMoveSpeed;
+	private float sparkMoveTime;
 	private float posX;
 	private float posY;
 
@@ -22,7 +22,7 @@ public class type3Script : MonoBehaviour {
 		print ("pos::"+posX+"::"+posY);
 		scaleOut ();
 		// Set before moveTo1, which reads it for both tween time and next Invoke delay.
-		sparkMoveSpeed = 1f;
+		sparkMoveTime = 1f;
 		moveTo1 ();
 	}
 	
@@ -47,30 +47,30 @@ public class type3Script : MonoBehaviour {
 
 
 	/// <summary>
-	/// Four-step loop: sideways for sparkMoveSpeed seconds, up for half that, sideways back, up
+	/// Four-step loop: sideways for sparkMoveTime seconds, up for half that, sideways back, up
 	/// again. Each step waits as long as its tween before the next.
 	/// </summary>
 	public void moveTo1 () {
-		Invoke ("moveTo2",sparkMoveSpeed);
-		iTween.MoveTo (type3Spark1,iTween.Hash ("x",(posX-1.18f),"time",sparkMoveSpeed,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo (type3Spark2,iTween.Hash ("x",(posX+1.13f),"time",sparkMoveSpeed,"easetype",iTween.EaseType.linear));
+		Invoke ("moveTo2",sparkMoveTime);
+		iTween.MoveTo (type3Spark1,iTween.Hash ("x",(posX-1.18f),"time",sparkMoveTime,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo (type3Spark2,iTween.Hash ("x",(posX+1.13f),"time",sparkMoveTime,"easetype",iTween.EaseType.linear));
 	}
 
 	public void moveTo2 () {
-		Invoke ("moveTo3",sparkMoveSpeed/2);
-		iTween.MoveTo (type3Spark1,iTween.Hash ("y",(posY+0.48f),"time",sparkMoveSpeed/2,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo (type3Spark2,iTween.Hash ("y",(posY +0.48f),"time",sparkMoveSpeed/2,"easetype",iTween.EaseType.linear));
+		Invoke ("moveTo3",sparkMoveTime/2);
+		iTween.MoveTo (type3Spark1,iTween.Hash ("y",(posY+0.48f),"time",sparkMoveTime/2,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo (type3Spark2,iTween.Hash ("y",(posY +0.48f),"time",sparkMoveTime/2,"easetype",iTween.EaseType.linear));
 	}
 
 	public void moveTo3 () {
-		Invoke ("moveTo4",sparkMoveSpeed);
-		iTween.MoveTo (type3Spark1,iTween.Hash ("x",(posX +1.13f),"time",sparkMoveSpeed,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo (type3Spark2,iTween.Hash ("x",(posX-1.18f),"time",sparkMoveSpeed,"easetype",iTween.EaseType.linear));
+		Invoke ("moveTo4",sparkMoveTime);
+		iTween.MoveTo (type3Spark1,iTween.Hash ("x",(posX +1.13f),"time",sparkMoveTime,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo (type3Spark2,iTween.Hash ("x",(posX-1.18f),"time",sparkMoveTime,"easetype",iTween.EaseType.linear));
 	}
 
 	public void moveTo4 () {
-		Invoke ("moveTo1",sparkMoveSpeed/2);
-		iTween.MoveTo (type3Spark1,iTween.Hash ("y",(posY+1.25f),"time",sparkMoveSpeed/2,"easetype",iTween.EaseType.linear));
-		iTween.MoveTo (type3Spark2,iTween.Hash ("y",(posY +1.25f),"time",sparkMoveSpeed/2,"easetype",iTween.EaseType.linear));
+		Invoke ("moveTo1",sparkMoveTime/2);
+		iTween.MoveTo (type3Spark1,iTween.Hash ("y",(posY+1.25f),"time",sparkMoveTime/2,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo (type3Spark2,iTween.Hash ("y",(posY +1.25f),"time",sparkMoveTime/2,"easetype",iTween.EaseType.linear));
 	}
 }

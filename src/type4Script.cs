@@ -3,10 +3,10 @@ using UnityEngine;
 public class type4Script : MonoBehaviour {
 
 	public Sprite[] type4SpirteList;
-	int textureCount;
+	int textureIndex;
 
 	void Start () {
-		textureCount = 1;
+		textureIndex = 1;
 		Invoke ("changeTexture",0.5f);
 	}
 
@@ -15,11 +15,11 @@ public class type4Script : MonoBehaviour {
 	/// sprites.
 	/// </summary>
 	public void changeTexture () {
-		this.transform.gameObject.GetComponent<SpriteRenderer>().sprite = type4SpirteList[textureCount];
-		if (textureCount < 4) {
-			textureCount++;
+		this.transform.gameObject.GetComponent<SpriteRenderer>().sprite = type4SpirteList[textureIndex];
+		if (textureIndex < 4) {
+			textureIndex++;
 		} else {
-			textureCount = 0;
+			textureIndex = 0;
 		}
 		Invoke ("changeTexture",0.5f);
 	}	
