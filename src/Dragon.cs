@@ -17,6 +17,6 @@ public class Dragon : Enemy {
 	/// Spawns a fireball at MouthRef with no rotation.
 	/// </summary>
 	public void ThrowFireBall(){
-		GameObject FireB = Instantiate(FireBall,MouthRef.position,Quaternion.identity) as GameObject;
+		Instantiate(FireBall,MouthRef.position,Quaternion.identity);
 	}
 }

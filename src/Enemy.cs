@@ -42,12 +42,6 @@ public class Enemy : MonoBehaviour {
 	}
 
 	public void updateHealthBar(){
-		float HealthPer;;
-		if(Health != 0){
-		HealthPer = (Health/maxHealth);
-		}else{
-			HealthPer =0;
-		}
 		// Bar width is Health/maxHealth, e.g. 1.5 of 3 gives half width.
 		HealthBarProgress.transform.localScale = new Vector3(Health/maxHealth,1,1);
 	}

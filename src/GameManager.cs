@@ -292,7 +292,7 @@ public class GameManager : MonoBehaviour {
 	void DropSpell(Vector3 Pos, SpellType Type){
 		// Cost by spell type, clamped so mana never drops below 0.
 		ManaAmount = Mathf.Clamp(ManaAmount-requiredMana[(int)Type],0,MaxMana);
-		GameObject Spell = Instantiate(SpellPrefabs[(int)Type],Pos,Quaternion.identity) as GameObject;
+		Instantiate(SpellPrefabs[(int)Type],Pos,Quaternion.identity);
 		SpellSelected = false;
 		// The cast spell's button restarts its fill and moves to the end of SpellsQ.
 		for(int i=0;i<SpellsQ.Count;i++){

@@ -59,7 +59,6 @@ public class Tower : MonoBehaviour
 
 	IEnumerator Shoot ()
 	{
-		bool first = true;
 		while (isActive) {
 			Shooting = true;
 
@@ -88,14 +87,12 @@ public class Tower : MonoBehaviour
 				}
 			}
 
-			// first is never set false, so every shot waits FireRate seconds; without this wait
-			// the loop would spawn endlessly within one frame.
-			if(first){
-				yield return new WaitForSeconds (FireRate);
-			}
+			// Every shot waits FireRate seconds; without this wait the loop would spawn endlessly
+			// within one frame.
+			yield return new WaitForSeconds (FireRate);
 		}
-		// Reached only after stopShooting clears isActive and the current wait finishes, so one
-		// more shot can still fire after the stop.
+		// Reached only after stopShooting clears isActive and the current wait finishes; no shot
+		// fires after the stop.
 		Shooting = false;
 	}
 }

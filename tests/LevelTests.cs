@@ -87,14 +87,14 @@ public class LevelTests {
 
 	[Fact]
 	public void TowerAimsAndFiresAtTheAttackRateWithTheSavedLevels () {
-		GameManager game = Level(2);
+		Level(2);
 		Play.Do("press 0 30");
 		Bullet shot = Play.Find<Bullet>();
 		Assert.Equal(new[] { 1f, 1 }, new[] { shot.Damage, shot.maxHit });
 		Assert.Equal(0.6f, Play.Find<Tower>().FireRate);
 		Play.Do("release");
 
-		game = Level(2, ("WeaponDamage1", 3), ("WeaponAttack1", 2), ("WeaponSpecial1", 3));
+		GameManager game = Level(2, ("WeaponDamage1", 3), ("WeaponAttack1", 2), ("WeaponSpecial1", 3));
 		Tower tower = Play.Find<Tower>();
 		Play.Do("press 10 30", "wait 0.9");
 		Assert.Equal(new Vector3(10, 1, 30), game.Aim.transform.position);
