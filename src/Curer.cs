@@ -61,7 +61,7 @@ public class Curer : Enemy {
 			Destroy(this.gameObject,1.5f);
 			Dead= true;
 					HealthParent.SetActive(false);
-					Anim.SetInteger("CurrentAnim",2);
+					Anim.SetInteger("CurrentAnim",(int)EnemyState.Dead);
 		}
 	}
 

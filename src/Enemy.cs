@@ -58,7 +58,7 @@ public class Enemy : MonoBehaviour {
 			Destroy(this.gameObject,1.5f);
 			Dead= true;
 			HealthParent.SetActive(false);
-			Anim.SetInteger("CurrentAnim",2);
+			Anim.SetInteger("CurrentAnim",(int)EnemyState.Dead);
 		}
 	}
 

@@ -166,9 +166,9 @@ public class GameManager : MonoBehaviour {
 		}
 		// Whole spells affordable: 75 mana over 30 per spell gives 2.
 		ActiveSpells = (int)(ManaAmount / manaPerSpell);
-		// The plus button animates below 30 mana and stops above 30. At exactly 30 it is left as
-		// it is.
-		if(ManaPlusBtn.GetComponent<Animator>().enabled && ManaAmount > 30){
+		// The plus button animates below one spell's mana and stops above it. At exactly that it
+		// is left as it is.
+		if(ManaPlusBtn.GetComponent<Animator>().enabled && ManaAmount > manaPerSpell){
 			ManaPlusBtn.GetComponent<Animator>().enabled =false;
 
 		}
@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 		UpdateMana ();
-		if(ManaAmount < 30){
+		if(ManaAmount < manaPerSpell){
 			ManaPlusBtn.GetComponent<Animator>().enabled =true;
 		}
 		ManaBar.fillAmount = ManaAmount/MaxMana;
