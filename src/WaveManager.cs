@@ -38,7 +38,7 @@ public class WaveManager : MonoBehaviour
     public int EnemiesUnlocked = 1; 
     public int CurrentLevel=1;
     /// <summary>
-    /// Not read by any code shown here.
+    /// Not read by any script.
     /// </summary>
     public int[] LevelWaves = { 3, 5, 8 };
     public int[] L1EnemyCount = { 2, 4, 5 };
